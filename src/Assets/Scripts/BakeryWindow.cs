@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BakeryWindow : MonoBehaviour {
+	
+	void Exe(){
+		transform.parent.GetComponent<Events>().Exe();
+	}
+}

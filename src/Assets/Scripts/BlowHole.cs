@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BlowHole : MonoBehaviour {
+		
+	void Exe(){
+		transform.parent.GetComponent<Events>().Exe();
+	}
+}

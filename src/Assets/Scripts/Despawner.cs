@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Despawner : MonoBehaviour {
+	
+	void OnTriggerEnter(Collider col){
+		Destroy(col.gameObject);
+	}
+}
