@@ -11,42 +11,50 @@ public static class Program
 
 	public static void Main(string[] args)
 	{
-		if (args.Contains("--android")) Engine.Platform = RuntimePlatform.Android;
+		Start(args.Contains("--android"));
+		string line;
+		while ((line = Console.ReadLine()) != null) Command(line);
+	}
+
+	public static void Start(bool android)
+	{
+		Engine.Platform = android ? RuntimePlatform.Android : RuntimePlatform.LinuxPlayer;
 		Street.Register();
 		Engine.LoadLevel(1);
-		string line;
-		while ((line = Console.ReadLine()) != null)
+		shown.Clear();
+	}
+
+	public static void Command(string line)
+	{
+		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) return;
+		float F(int i) { return float.Parse(w[i], CultureInfo.InvariantCulture); }
+		switch (w[0])
 		{
-			string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (w.Length == 0) continue;
-			float F(int i) { return float.Parse(w[i], CultureInfo.InvariantCulture); }
-			switch (w[0])
-			{
-				case "wait": Run(F(1)); break;
-				case "hold":
-					Engine.Axis = w[1] == "left" ? -1 : 1;
-					Run(F(2));
-					Engine.Axis = 0;
-					Step();
-					break;
-				case "click":
-					Input.mousePosition = new Vector3(F(1), F(2), 0);
-					Engine.Click = true;
-					Step();
-					break;
-				case "touch":
-					Vector2 p = new Vector2(F(1), F(2));
-					Engine.Touches = new[] { new Touch { position = p, phase = TouchPhase.Began } };
-					Step();
-					Engine.Touches = new[] { new Touch { position = p, phase = TouchPhase.Stationary } };
-					Run(F(3));
-					Engine.Touches = new[] { new Touch { position = p, phase = TouchPhase.Ended } };
-					Step();
-					Engine.Touches = new Touch[0];
-					break;
-				case "look": Look(); break;
-				default: Console.WriteLine("commands: wait S | hold left|right S | click X Y | touch X Y S | look"); break;
-			}
+			case "wait": Run(F(1)); break;
+			case "hold":
+				Engine.Axis = w[1] == "left" ? -1 : 1;
+				Run(F(2));
+				Engine.Axis = 0;
+				Step();
+				break;
+			case "click":
+				Input.mousePosition = new Vector3(F(1), F(2), 0);
+				Engine.Click = true;
+				Step();
+				break;
+			case "touch":
+				Vector2 p = new Vector2(F(1), F(2));
+				Engine.Touches = new[] { new Touch { position = p, phase = TouchPhase.Began } };
+				Step();
+				Engine.Touches = new[] { new Touch { position = p, phase = TouchPhase.Stationary } };
+				Run(F(3));
+				Engine.Touches = new[] { new Touch { position = p, phase = TouchPhase.Ended } };
+				Step();
+				Engine.Touches = new Touch[0];
+				break;
+			case "look": Look(); break;
+			default: Console.WriteLine("commands: wait S | hold left|right S | click X Y | touch X Y S | look"); break;
 		}
 	}
 
