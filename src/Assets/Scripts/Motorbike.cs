@@ -97,6 +97,7 @@ public class Motorbike : MonoBehaviour {
 	public void SetDirection(int direction) {
 		if(direction!=this.direction) {
 			renderer.material.SetTextureScale("_MainTex",new Vector2(direction,1f));
+		}
 		
 			foreach(Transform t in this.transform) {
 			
@@ -105,12 +106,11 @@ public class Motorbike : MonoBehaviour {
 					
 				}
 				
-				if(t.name=="Smoke Trail" && direction!=0) {
+				if(t.name=="Smoke Trail" && direction!=0 && direction!=this.direction) {
 					t.transform.position += -direction*Vector3.right*1.5f;
 				}
 				
 			}
-		}
 		
 		this.direction = direction;
 	}
