@@ -156,6 +156,7 @@ public static class Street
 		gc.skin = new GUISkin();
 		gc.moneyTex = Tex("Money");
 		gc.music = music[0];
+		foreach (AudioSource a in music) a.loop = true;
 		music[0].Play();
 		gc.dayDuration = 60;
 		gc.endScene = Sprite("EndScene", 0, 0, -3, null, false);

@@ -64,10 +64,11 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool mute;
+		public bool loop;
 		float level = 1;
 		float startAt = float.PositiveInfinity;
 		public float volume { get { return level; } set { level = Mathf.Clamp(value, 0, 1); } }
-		public bool isPlaying { get { return Time.time >= startAt && (clip == null || Time.time < startAt + clip.length); } }
+		public bool isPlaying { get { return Time.time >= startAt && (clip == null || loop || Time.time < startAt + clip.length); } }
 		public void Play() { startAt = Time.time; }
 		public void PlayDelayed(float delay) { startAt = Time.time + delay; }
 		public void Stop() { startAt = float.PositiveInfinity; }
