@@ -304,7 +304,7 @@ public static class Street
 		ebd.bird = Bird("Bird", 0);
 		ebd.bird2 = Bird("Bird2", 0.6f);
 
-		GameObject pigeons = Obj("Pigeons", -17, -1.6f, 0);
+		GameObject pigeons = Obj("Pigeons", -15, -1.6f, 0);
 		Event(pigeons, 2);
 		Sounds(pigeons, "Pigeons_End");
 		EventPidgeon ep = pigeons.AddComponent<EventPidgeon>();
@@ -312,7 +312,7 @@ public static class Street
 		ep.endScene = Sprite("Pigeons End", 0, 0, 0, pigeons, false);
 		ep.pidgeons = Enumerable.Range(0, 9).Select(i =>
 		{
-			GameObject p = Anim(Sprite("Pigeon " + i, i * 0.4f - 1.6f, 0, -0.5f, pigeons, i == 0));
+			GameObject p = Anim(Sprite("Pigeon " + i, i * 0.4f - 1.6f, 0, -2, pigeons, i == 0));
 			p.tag = "Pidgeon";
 			Box(p, 0.4f, 0.4f, 0.2f);
 			Sounds(p, "Pigeon_Coo");

@@ -50,5 +50,14 @@ public class Session : IDisposable
 		Play("wait 0.05");
 	}
 
+	// A night through the day controller, as the game's clock ends each day.
+	public void Night()
+	{
+		DayController dc = Get<DayController>();
+		dc.Show();
+		Play("wait 0.1");
+		dc.Hide();
+	}
+
 	public static string Texture(GameObject g) { return g.renderer.material.GetTexture("_MainTex").name; }
 }
