@@ -103,8 +103,8 @@ public static class Street
 	{
 		GameObject g = Sprite(name, x, y, z, parent);
 		Sprite("Smoke Trail", -1, 0, 0, g).AddComponent<ParticleEmitter>().maxEnergy = 1;
-		Sprite("Wheel Back", -0.5f, -0.4f, 0, g).AddComponent<Rotate>();
-		Sprite("Wheel Front", 0.5f, -0.4f, 0, g).AddComponent<Rotate>();
+		Sprite("Wheel Back", -0.5f, -0.4f, 0, g).AddComponent<Rotate>().direction = 1;
+		Sprite("Wheel Front", 0.5f, -0.4f, 0, g).AddComponent<Rotate>().direction = 1;
 		return g;
 	}
 
