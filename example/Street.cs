@@ -189,7 +189,7 @@ public static class Street
 		down.scene1Id = up.scene1Id = 1;
 		Trigger<Stairs>("Stairs", -38, -2, 0.5f, 1.2f).rightStair = true;
 		Trigger<Stairs>("Stairs Lower", -34.5f, -8, 1, 0.6f).rightStair = true;
-		Trigger<StairExit>("StairExit Top", -38, -0.5f, 0.5f, 0.2f);
+		Trigger<StairExit>("StairExit Top", -38.4f, -0.5f, 0.3f, 0.2f);
 		Trigger<StairExit>("StairExit Bottom", -34.5f, -8.9f, 0.5f, 0.2f).rightStair = true;
 		Trigger<MotorbikeDismounter>("MotorbikeDismounter", -33, -1.3f, 0.4f, 2);
 
