@@ -44,9 +44,7 @@ public class MovingTests : Session
 	[Fact]
 	public void StairsTakeHimDownToTheLowerPartAndBackUp()
 	{
-		Player.ChangePlayerPos(new Vector3(-36.6f, -1.3f, -1.3f));
-		GC.ChangeScene(1);
-		Camera.main.transform.position = new Vector3(-36, 0, -10);
+		BesideTheStairs();
 		Play("hold left 0.5");
 		Assert.True(Player.onStairs);
 		Assert.Equal(-1, Player.stairsUp);
@@ -120,9 +118,7 @@ public class PhoneTests : Session
 	[Fact]
 	public void OnTheStairsTheCornersClimbAndLiftingTheFingerLetsHimOff()
 	{
-		Player.ChangePlayerPos(new Vector3(-36.6f, -1.3f, -1.3f));
-		GC.ChangeScene(1);
-		Camera.main.transform.position = new Vector3(-36, 0, -10);
+		BesideTheStairs();
 		Play("touch 10 10 0.5");
 		Assert.True(Player.onStairs);
 		Play("touch 950 10 3");

@@ -50,6 +50,14 @@ public class Session : IDisposable
 		Play("wait 0.05");
 	}
 
+	// In scene 1, just right of the stairs down.
+	public static void BesideTheStairs()
+	{
+		Player.ChangePlayerPos(new Vector3(-36.6f, -1.3f, -1.3f));
+		GC.ChangeScene(1);
+		Camera.main.transform.position = new Vector3(-36, 0, -10);
+	}
+
 	// A night through the day controller, as the game's clock ends each day.
 	public void Night()
 	{
