@@ -36,7 +36,7 @@ namespace UnityEngine
 			public Texture texture;
 			public string style;
 			public float alpha;
-			public override string ToString() { return text ?? (texture == null ? "" : texture.name); }
+			public override string ToString() { return text ?? (texture == null ? "" : texture.name ?? "(unnamed texture)"); }
 		}
 
 		public static GUISkin skin;
