@@ -80,8 +80,10 @@ public static class Program
 	static void Look()
 	{
 		Camera cam = Camera.main;
-		GameController gc = GameObject.FindWithTag("GameController").GetComponent<GameController>();
-		Console.WriteLine("camera at " + cam.transform.position + ", day " + gc.currDay + ", karma " + gc.karma + ", money " + gc.money);
+		GameObject gc = GameObject.FindWithTag("GameController");
+		GameController state = gc == null ? null : gc.GetComponent<GameController>();
+		Console.WriteLine("level " + Application.loadedLevel + ", camera at " + cam.transform.position
+			+ (state == null ? "" : ", day " + state.currDay + ", karma " + state.karma + ", money " + state.money));
 		foreach (GameObject g in Engine.Scene.Where(g => g.activeInHierarchy && g.renderer != null && g.renderer.enabled))
 		{
 			Vector3 s = cam.WorldToScreenPoint(g.transform.position);
