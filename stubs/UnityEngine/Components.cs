@@ -13,7 +13,6 @@ namespace UnityEngine
 		readonly int width;
 		public Texture2D(int width, int height) { this.width = width; pixels = new Color[width * height]; }
 		public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
-		public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
 		public void Apply() { }
 	}
 
@@ -30,7 +29,6 @@ namespace UnityEngine
 		public void SetTextureOffset(string property, Vector2 offset) { offsets[property] = offset; }
 		public Vector2 GetTextureScale(string property) { return scales.TryGetValue(property, out Vector2 v) ? v : new Vector2(1, 1); }
 		public void SetTextureScale(string property, Vector2 scale) { scales[property] = scale; }
-		public Color GetColor(string property) { colors.TryGetValue(property, out Color c); return c; }
 		public void SetColor(string property, Color color) { colors[property] = color; }
 
 		internal Material Clone()
@@ -127,7 +125,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5;
 
 		public static Camera main

@@ -10,7 +10,7 @@ namespace UnityEngine
 		public TouchPhase phase;
 	}
 
-	public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, OSXPlayer, IPhonePlayer, Android }
+	public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, Android }
 
 	public static class Input
 	{

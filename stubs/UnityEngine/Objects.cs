@@ -193,7 +193,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public Transform FindChild(string name) { return children.Find(t => t.name == name); }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }

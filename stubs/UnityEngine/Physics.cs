@@ -31,7 +31,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject { get; internal set; }
-		public Collider collider { get; internal set; }
 	}
 
 	public struct Ray
@@ -43,7 +42,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
 	}
 
 	public static class Physics
@@ -60,7 +58,7 @@ namespace UnityEngine
 			Collider best = Active().Where(c => c.gameObject.layer != 2 && c.Max.z >= o.z
 				&& o.x >= c.Min.x && o.x <= c.Max.x && o.y >= c.Min.y && o.y <= c.Max.y)
 				.OrderBy(c => c.Min.z).FirstOrDefault();
-			hit = new RaycastHit { collider = best, point = best == null ? o : new Vector3(o.x, o.y, best.Min.z) };
+			hit = new RaycastHit { collider = best };
 			return best != null;
 		}
 
@@ -84,8 +82,8 @@ namespace UnityEngine
 					if (a.isTrigger || b.isTrigger) { Tell(a, "OnTriggerEnter", b); Tell(b, "OnTriggerEnter", a); }
 					else
 					{
-						Tell(a, "OnCollisionEnter", new Collision { gameObject = b.gameObject, collider = b });
-						Tell(b, "OnCollisionEnter", new Collision { gameObject = a.gameObject, collider = a });
+						Tell(a, "OnCollisionEnter", new Collision { gameObject = b.gameObject });
+						Tell(b, "OnCollisionEnter", new Collision { gameObject = a.gameObject });
 					}
 				}
 			foreach ((Collider a, Collider b) in touching)
