@@ -43,7 +43,6 @@ namespace UnityEngine
 			Engine.scene.Add(this);
 		}
 
-		internal GameObject(string name, bool inScene) : this(name) { if (!inScene) Engine.scene.Remove(this); }
 
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
