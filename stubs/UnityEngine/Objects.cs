@@ -43,7 +43,6 @@ namespace UnityEngine
 			Engine.scene.Add(this);
 		}
 
-
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
