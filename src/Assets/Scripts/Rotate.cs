@@ -3,11 +3,10 @@ using UnityEngine;
 public class Rotate : MonoBehaviour {
 	
 	public int direction; // 1 dereita, -1 esquerda e 0 parada
-	public float speed = 360;
 	
 	// Update is called once per frame
 	void Update () {
-		// Xira no sentido das agullas do reloxo cando vai á dereita
-		transform.Rotate(0, 0, -direction*speed*Time.deltaTime);
+		// Unha volta por segundo, no sentido das agullas do reloxo cando vai á dereita
+		transform.Rotate(0, 0, -direction*360*Time.deltaTime);
 	}
 }
