@@ -132,6 +132,7 @@ public static class Street
 		Engine.Animate(Obj("PigeonFoodFall", 0, 0, 0, food), "Fall", 0.8f);
 		GameObject playerObj = Anim(Sprite("Player", 0, -1.3f, -1.3f));
 		playerObj.tag = "Player";
+		playerObj.layer = 2; // his box is for the triggers; clicks pass through him
 		Box(playerObj, 0.6f, 1, 0.4f);
 		Sounds(playerObj, "Throw");
 		Player player = playerObj.AddComponent<Player>();

@@ -39,6 +39,9 @@ public class MovingTests : Session
 		Assert.DoesNotContain("kick the ball", Printed);
 		Click(Obj("Motorbike"));
 		Assert.False(Player.mounted);
+		Walk(Obj("Kid").transform.position.x);
+		Click(Obj("Kid"));
+		Assert.Contains("Hey mister, can you kick the ball?", Printed);
 	}
 
 	[Fact]
