@@ -76,6 +76,11 @@ public class WorkTests : Session
 		Engine.Axis = 0;
 		Play("wait 0.1");
 		Assert.Equal(0, wheel.direction);
+		Vector3 smoke = bike.transform.GetChild(0).position;
+		bike.SetDirection(0);
+		Assert.Equal(-1, bike.renderer.material.GetTextureScale("_MainTex").x);
+		bike.SetDirection(-1);
+		Assert.Equal(smoke, bike.transform.GetChild(0).position);
 		Click(bike.gameObject);
 		Assert.False(bike.mounted);
 		Assert.Equal(3, Player.speed);

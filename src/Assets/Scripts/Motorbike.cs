@@ -95,7 +95,7 @@ public class Motorbike : MonoBehaviour {
 	}
 	
 	public void SetDirection(int direction) {
-		if(direction!=this.direction) {
+		if(direction!=this.direction && direction!=0) {
 			renderer.material.SetTextureScale("_MainTex",new Vector2(direction,1f));
 		}
 		
@@ -112,7 +112,8 @@ public class Motorbike : MonoBehaviour {
 				
 			}
 		
-		this.direction = direction;
+		if(direction!=0)
+			this.direction = direction;
 	}
 	
 	public void StopWheels() {
