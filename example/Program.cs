@@ -8,12 +8,15 @@ using UnityEngine;
 public static class Program
 {
 	static HashSet<string> shown = new HashSet<string>();
+	const string Usage = "commands: wait S | hold left|right S | click X Y | touch X Y S | look";
 
 	public static void Main(string[] args)
 	{
 		Start(args.Contains("--android"));
 		string line;
-		while ((line = Console.ReadLine()) != null) Command(line);
+		while ((line = Console.ReadLine()) != null)
+			try { Command(line); }
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) { Console.WriteLine(Usage); }
 	}
 
 	public static void Start(bool android)
@@ -33,8 +36,9 @@ public static class Program
 		{
 			case "wait": Run(F(1)); break;
 			case "hold":
+				float held = F(2);
 				Engine.Axis = w[1] == "left" ? -1 : 1;
-				Run(F(2));
+				Run(held);
 				Engine.Axis = 0;
 				Step();
 				break;
@@ -45,16 +49,17 @@ public static class Program
 				break;
 			case "touch":
 				Vector2 p = new Vector2(F(1), F(2));
+				float touched = F(3);
 				Engine.Touches = new[] { new Touch { position = p, phase = TouchPhase.Began } };
 				Step();
 				Engine.Touches = new[] { new Touch { position = p, phase = TouchPhase.Stationary } };
-				Run(F(3));
+				Run(touched);
 				Engine.Touches = new[] { new Touch { position = p, phase = TouchPhase.Ended } };
 				Step();
 				Engine.Touches = new Touch[0];
 				break;
 			case "look": Look(); break;
-			default: Console.WriteLine("commands: wait S | hold left|right S | click X Y | touch X Y S | look"); break;
+			default: Console.WriteLine(Usage); break;
 		}
 	}
 

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -15,5 +17,14 @@ public class StartTests : Session
 		Assert.True(GC.showAllGUI);
 		Play("wait 2");
 		Assert.False(GC.showAllGUI);
+	}
+
+	[Fact]
+	public void ABadCommandIsAnsweredAndTheNextIsPlayed()
+	{
+		Console.SetIn(new StringReader("hold left\nwait 0.5\nhold right 0.5\n"));
+		Program.Main(new string[0]);
+		Assert.Contains("commands: wait S", Printed);
+		Assert.Equal(1.5f, Player.transform.position.x, 1);
 	}
 }
