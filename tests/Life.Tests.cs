@@ -76,9 +76,9 @@ public class LifeTests : Session
 		rain.SetIntensity(1);
 		Vector3[] before = rain.drops.Select(d => d.transform.localPosition).ToArray();
 		Play("wait 0.2");
-		Assert.All(Enumerable.Range(0, 6), i => Assert.NotEqual(before[i], rain.drops[i].transform.localPosition));
-		Assert.All(Enumerable.Range(6, 6), i => Assert.Equal(before[i], rain.drops[i].transform.localPosition));
-		Assert.All(rain.drops.Take(6), d => Assert.InRange(d.transform.localPosition.y, rain.lowerYLimit, rain.higherYLimit));
+		Assert.All(Enumerable.Range(0, 7), i => Assert.NotEqual(before[i], rain.drops[i].transform.localPosition));
+		Assert.All(Enumerable.Range(7, 5), i => Assert.Equal(before[i], rain.drops[i].transform.localPosition));
+		Assert.All(rain.drops.Take(7), d => Assert.InRange(d.transform.localPosition.y, rain.lowerYLimit, rain.higherYLimit));
 		Assert.Equal(32, rain.drops[0].GetComponent<AnimatedTextureExtendedUV>().fps);
 		BubblesSpawner bubbles = Get<BubblesSpawner>();
 		Play("wait 1.4");

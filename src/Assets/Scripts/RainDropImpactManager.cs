@@ -31,7 +31,7 @@ public class RainDropImpactManager : MonoBehaviour {
 			case 1:
 							// 0 é chuvia, 1 é tormenta, 2 é moita tormenta
 							
-				if(frameCount%12<6)  // Os 6 primeiros achéganse aquí
+				if(frameCount%12<7)  // Os 7 primeiros achéganse aquí
 					MoveDrop(drops[frameCount%12]);
 				
 				break;
@@ -39,7 +39,7 @@ public class RainDropImpactManager : MonoBehaviour {
 			case 2:
 							// 0 é chuvia, 1 é tormenta, 2 é moita tormenta
 							
-				if(frameCount%12<2)  // Os 2 primeiros achéganse aquí
+				if(frameCount%12<3)  // Os 3 primeiros achéganse aquí
 					MoveDrop(drops[frameCount%12]);
 				
 				break;
