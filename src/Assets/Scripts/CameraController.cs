@@ -95,7 +95,7 @@ public class CameraController : MonoBehaviour {
 	void Shake(){
 		
 		
-		Vector3 newPos = originalPos + Vector3.up * Random.Range(-1,1)*shakeIntensity;
+		Vector3 newPos = originalPos + Vector3.up * Random.Range(-1f,1f)*shakeIntensity;
 		
 		newPos.y = Mathf.Clamp(newPos.y,-0.5f,0.5f);
 		
