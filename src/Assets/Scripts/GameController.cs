@@ -298,7 +298,7 @@ public class GameController : MonoBehaviour
 	public void TalkCounter()
 	{
 		talkCounter++;
-		if(talkCounter > 4)
+		if(talkCounter == 5)
 		{
 			discoveredEventsToday++;
 			eventProgression[8] = 1;	
