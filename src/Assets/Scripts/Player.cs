@@ -350,7 +350,7 @@ public class Player : MonoBehaviour {
 		controllable = false;
 		ChangeAnimation(5,facingRight);
 		yield return new WaitForSeconds(time);
-		ChangeAnimation(0,facingRight);
+		ChangeAnimation(0,!facingRight);
 		controllable = control;
 	}
 	
@@ -363,7 +363,7 @@ public class Player : MonoBehaviour {
 	IEnumerator BackToNormal() {
 		yield return new WaitForSeconds(3);
 		controllable = true;
-		ChangeAnimation(0,facingRight);
+		ChangeAnimation(0,!facingRight);
 	}
 	
 }
