@@ -108,6 +108,7 @@ public class Spawner : MonoBehaviour
 		else
 		{
 			bird.GetComponent<PassingObject>().direction = -1;
+			bird.transform.position += spawnerRight.transform.position - spawnerLeft.transform.position;
 		}
 		
 		birdSpawnTimer = Time.time + birdSpawnFreq + birdSpawnFreq * Random.value;
