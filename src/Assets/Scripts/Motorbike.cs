@@ -12,7 +12,7 @@ public class Motorbike : MonoBehaviour {
 	private Player player;
 	
 	private AudioSource[] audios;
-	private int direction = 1;// 1 dereita, -1 esquerda e 0 parada
+	private int direction = 1;// 1 dereita, -1 esquerda (0, parada, non se garda)
 	private int audioIndex = 1;
 	
 	// Use this for initialization
