@@ -9,17 +9,17 @@ public class WalkingPerson : MonoBehaviour
 		AnimatedTextureExtendedUV controller = gameObject.GetComponent<AnimatedTextureExtendedUV>();
 		controller.inverse = inverted;
 		
-		int startCol = 0;
 		int startRow = 0;
-		int numTilesX = 12;
-		int numTilesY = 1;
+		int startCol = 0;
+		int fps = 12;
+		int length = 1;
 		
 		if(anim == 1)
 		{
-			numTilesY = 15;
+			length = 15;
 		}
 		
-		controller.UpdateValues(startCol, startRow, numTilesY, numTilesX, anim);
+		controller.UpdateValues(startRow, startCol, length, fps, anim);
 	}
 	
 	public void StartWalkingWithDirection(int direction)
