@@ -82,32 +82,32 @@ public class Pidgeon : MonoBehaviour {
 		
 		anims.inverse = inverted;
 		
-		int x=0;
-		int y=0;
-		int z=0;
-		int col = 12;
+		int startRow=0;
+		int startCol=0;
+		int length=0;
+		int fps = 12;
 		
 		switch(anim) {
 			
 			case 0:
-				x=0; y=0; z=1;
+				startRow=0; startCol=0; length=1;
 				break;
 				
 			case 1:
-				x=3; y=0; z=8;
+				startRow=3; startCol=0; length=8;
 				break;
 			
 			case 2:
-				x=0; y=0; z=8;
+				startRow=0; startCol=0; length=8;
 				break;
 			
 			case 3:
-				x=1; y=0; z=16; col=16;
+				startRow=1; startCol=0; length=16; fps=16;
 				break;
 			
 		}
 		
-		anims.UpdateValues(x, y, z, col, anim);
+		anims.UpdateValues(startRow, startCol, length, fps, anim);
 		
 	}
 }

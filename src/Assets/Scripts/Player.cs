@@ -248,49 +248,49 @@ public class Player : MonoBehaviour {
 		
 		anims.inverse = inverted;
 		
-		int x=0;
-		int y=0;
-		int z=0;
-		int col = 12;
+		int startRow=0;
+		int startCol=0;
+		int length=0;
+		int fps = 12;
 		
 		switch(anim) {
 			
 			case 0: // Normal horizontal
-				x=5; y=0; z=1; col=1;
+				startRow=5; startCol=0; length=1; fps=1;
 				break;
 				
 			case 1: // Mimo pombas
-				x=0; y=0; z=4;
+				startRow=0; startCol=0; length=4;
 				StartCoroutine(StopAnim(4));
 				break;
 				
 			case 2: // Andar horizontal
-				x=5; y=0; z=16;
+				startRow=5; startCol=0; length=16;
 				break;
 			
 			case 3: // Fútbol
-				x=1; y=0; z=32; col=16;
+				startRow=1; startCol=0; length=32; fps=16;
 				break;
 			
 			case 4: // Subir escaleiras
-				x=7; y=0; z=8; col=16;
+				startRow=7; startCol=0; length=8; fps=16;
 				break;
 			
 			case 5: // Pescar
-				x=0; y=4; z=1; col=1;
+				startRow=0; startCol=4; length=1; fps=1;
 				break;
 				
 			case 6: // Sorprender
-				x=0; y=6; z=1; col=1; 
+				startRow=0; startCol=6; length=1; fps=1; 
 				break;
 				
 			case 7: // Normal vertical
-				x=0; y=5; z=1; col=1;
+				startRow=0; startCol=5; length=1; fps=1;
 				break;
 			
 		}
 		
-		anims.UpdateValues(x, y, z, col, anim);
+		anims.UpdateValues(startRow, startCol, length, fps, anim);
 		
 	}
 	
