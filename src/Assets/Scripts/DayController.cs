@@ -286,9 +286,9 @@ public class DayController : MonoBehaviour {
 	
 	
 	IEnumerator ApplyWind(){
-		(eventObjects[9].GetComponent<InteractiveCloth>() as Cloth).externalAcceleration = Vector3.right * (3.0f);
+		eventObjects[9].GetComponent<InteractiveCloth>().externalAcceleration = Vector3.right * (3.0f);
 		
-		(eventObjects[9].GetComponent<InteractiveCloth>() as Cloth).randomAcceleration = Vector3.right * (4.0f);
+		eventObjects[9].GetComponent<InteractiveCloth>().randomAcceleration = Vector3.right * (4.0f);
 		
 		yield return new WaitForSeconds(2.0f);
 		
