@@ -155,7 +155,7 @@ public class Spawner : MonoBehaviour
 				
 				if(child.name == "Smoke Trail")
 				{
-					child.transform.transform.position += Vector3.right * 2.5f;
+					child.transform.position += Vector3.right * 2.5f;
 				}
 				
 			}
