@@ -21,8 +21,6 @@ public class Credits : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		AudioSource[] audios;
-		audios = GetComponents<AudioSource>();
 	}
 	
 	// Update is called once per frame
