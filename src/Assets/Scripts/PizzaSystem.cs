@@ -266,7 +266,7 @@ public class PizzaSystem : MonoBehaviour {
 					if(moneyFlowAmount>0) {
 					GUI.Label(new Rect(moneyOffset.x-ScW(10f),moneyOffset.y,ScW(10f),ScH(15f)),"+"+moneyFlowAmount,"Money");
 					} else {
-					GUI.Label(new Rect(moneyOffset.x-ScW(10f),moneyOffset.y,ScW(10f),ScH(15f)),string.Empty+moneyFlowAmount,"Money");	
+					GUI.Label(new Rect(moneyOffset.x-ScW(10f),moneyOffset.y,ScW(10f),ScH(15f)),moneyFlowAmount.ToString(),"Money");	
 					}
 					
 					GUI.color = new Color(1,1,1,1);
